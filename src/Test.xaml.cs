@@ -24,6 +24,11 @@ namespace EmailBatchSend
 
         private void button1_Click(object sender, RoutedEventArgs e)
         {
+            // One worker at a time: DoWork ends by aborting _thread, which must be its own thread.
+            if (_thread != null && _thread.IsAlive)
+            {
+                return;
+            }
             progressBar1.Maximum = 100;
             // DoWork runs on a worker thread. progressBar1 follows it only through its binding on
             // _mes.Value.
