@@ -29,7 +29,7 @@ namespace EmailBatchSend
             {
                 return;
             }
-            progressBar1.Maximum = 100;
+            progressBar1.Maximum = _sum;
             // DoWork runs on a worker thread. progressBar1 follows it only through its binding on
             // _mes.Value.
             _thread = new Thread(new ParameterizedThreadStart(DoWork));
@@ -55,7 +55,7 @@ namespace EmailBatchSend
         private void button2_Click(object sender, RoutedEventArgs e)
         {
             progressBar2.Value = 0d;
-            progressBar2.Maximum = 100;
+            progressBar2.Maximum = _sum;
             for (int i = 0; i <= _sum; i += 10)
             {
                 progressBar2.Value = i;
